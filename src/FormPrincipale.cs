@@ -56,7 +56,7 @@ namespace velrarex.common.AspCloudInstaller
             this.btnInstalla.TabIndex = 0;
             this.btnInstalla.Text = "&Installa";
             this.btnInstalla.UseVisualStyleBackColor = false;
-            this.btnInstalla.Click += new EventHandler(this.button1_Click);
+            this.btnInstalla.Click += new EventHandler(this.btnInstalla_Click);
             // 
             // label1
             // 
@@ -79,7 +79,7 @@ namespace velrarex.common.AspCloudInstaller
             this.btnEsci.TabIndex = 2;
             this.btnEsci.Text = "&Esci";
             this.btnEsci.UseVisualStyleBackColor = false;
-            this.btnEsci.Click += new EventHandler(this.button2_Click);
+            this.btnEsci.Click += new EventHandler(this.btnEsci_Click);
             // 
             // pictureBox1
             // 
@@ -138,7 +138,7 @@ namespace velrarex.common.AspCloudInstaller
       
         //crea un oggetto ASP Cloud e il relativo file RDP
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnInstalla_Click(object sender, EventArgs e)
         {
             try
             {
@@ -193,7 +193,7 @@ namespace velrarex.common.AspCloudInstaller
         }
 
         //chiude la finestra facendo uscire da setup
-        private void button2_Click(object sender, EventArgs e)
+        private void btnEsci_Click(object sender, EventArgs e)
         {
             this.Close();
         }
