@@ -165,7 +165,6 @@ namespace velrarex.common.AspCloudInstaller
                     //creo lo shortcut per il desktop
                     using (StreamWriter outfile = new StreamWriter(desktopFolder + "\\ASP Cloud Velrarex.url"))
                     {
-                        string path = System.Reflection.Assembly.GetExecutingAssembly().Location;
                         outfile.WriteLine("[InternetShortcut]");
                         // The shortcut points at the file path built above, so the folder and file
                         // name here must stay in step with the ones used when writing the .rdp
